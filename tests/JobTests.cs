@@ -203,6 +203,7 @@ public class JobTests
 		ScoreUpdater updater = Scorer();
 		UnityEngine.GameObject character = new UnityEngine.GameObject("character");
 		character.tag = "Player";
+		character.transform.position = new UnityEngine.Vector3(0, 0, 1);
 		character.AddComponent<UnityEngine.CharacterController>();
 		UnityEngine.GameObject bystander = new UnityEngine.GameObject("bystander");
 		bystander.transform.position = new UnityEngine.Vector3(0, 3, 1);
@@ -210,7 +211,6 @@ public class JobTests
 		UnityEngine.Transform particleDeath = new UnityEngine.GameObject("particleDeath").transform;
 		Hurdle(2.1f, 0).particleDeath = particleDeath;
 		Hurdle(2.1f, 3).particleDeath = particleDeath;
-		character.transform.position = new UnityEngine.Vector3(0, 0, 1);
 		// The hurdles reach x = 0.9 at the 6th step.
 		Frames(6);
 		Assert.DoesNotContain(character, UnityEngine.FrameRunner.scene);
