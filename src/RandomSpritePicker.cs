@@ -22,11 +22,11 @@ public class RandomSpritePicker : UnityEngine.MonoBehaviour
 			yield return new UnityEngine.WaitForSeconds(0.5f);
 			// The int overload of Random.Range excludes the maximum, so the index stays within
 			// bounds. This needs at least one ground sprite.
-			spriteCurrentGround = spriteRandomGround[UnityEngine.Mathf.RoundToInt(UnityEngine.Random.Range(0, ((System.Array)spriteRandomGround).Length))];
+			spriteCurrentGround = spriteRandomGround[UnityEngine.Mathf.RoundToInt(UnityEngine.Random.Range(0, spriteRandomGround.Length))];
 			// The air array may be empty, and in that case the current air sprite is left as it
 			// was.
-			if (((System.Array)spriteRandomAir).Length != 0)
-				spriteCurrentAir = spriteRandomAir[UnityEngine.Mathf.RoundToInt(UnityEngine.Random.Range(0, ((System.Array)spriteRandomAir).Length))];
+			if (spriteRandomAir.Length != 0)
+				spriteCurrentAir = spriteRandomAir[UnityEngine.Mathf.RoundToInt(UnityEngine.Random.Range(0, spriteRandomAir.Length))];
 		}
 	}
 }

@@ -11,7 +11,7 @@ public class camScript : UnityEngine.MonoBehaviour
 		score = UnityEngine.PlayerPrefs.GetInt("score");
 		// This needs an object tagged "score" with a GUIText component in the scene.
 		UnityEngine.GUIText textObject = UnityEngine.GameObject.FindGameObjectWithTag("score").GetComponent<UnityEngine.GUIText>();
-		textObject.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Score : ", (object)score);
+		textObject.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Score : ", score);
 		textObject.color = UnityEngine.Color.black;
 		textObject.fontSize = 43;
 		textObject.fontStyle = UnityEngine.FontStyle.Bold;
