@@ -17,10 +17,9 @@ public class hurdlesScript : UnityEngine.MonoBehaviour
 		else transform.Translate((-speed * UnityEngine.Time.deltaTime), 0, 0);
 		// Past x = -5 the obstacle jumps back to x = 60 and only its x coordinate changes.
 		if (!(transform.position.x >= -5)) {
-			int x = 60;
-			UnityEngine.Vector3 @this = transform.position;
-			@this.x = x;
-			transform.position = @this;
+			UnityEngine.Vector3 position = transform.position;
+			position.x = 60;
+			transform.position = position;
 			if (!isAir)
 				GetComponent<UnityEngine.SpriteRenderer>().sprite = RandomSpritePicker.instance.spriteCurrentGround;
 			else GetComponent<UnityEngine.SpriteRenderer>().sprite = RandomSpritePicker.instance.spriteCurrentAir;
