@@ -1,13 +1,13 @@
 using Xunit;
 
-// One test a job of the scripts, with the cases it rests on. The scripts run as a level joins them,
+// Tests of what each script does, with the cases it rests on. The scripts run as a level joins them,
 // under the stand-in engine's frame runner; its state is shared, so all tests stay in this one class,
 // which xunit runs one test at a time. Screen.height is 900 throughout.
-public class JobTests
+public class ScriptTests
 {
 	private static readonly UnityEngine.AudioClip soundJump = new UnityEngine.AudioClip { name = "soundJump", length = 0.5f };
 
-	public JobTests ()
+	public ScriptTests ()
 	{
 		UnityEngine.FrameRunner.Reset();
 		UnityEngine.Screen.height = 900;
